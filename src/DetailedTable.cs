@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Xml;
@@ -25,6 +26,15 @@ namespace DetailedTable
         public string caption;
         [XmlAttribute]
         public bool enabled;
+
+        public column() { }
+
+        public column(string attrname, string caption, bool enabled)
+        {
+            this.attrname = attrname;
+            this.caption = caption;
+            this.enabled = enabled;
+        }
     }
 
     [Obfuscation(Exclude = true)]
@@ -36,6 +46,15 @@ namespace DetailedTable
         public bool Fitem;
         [XmlAttribute]
         public double Multiplier;
+
+        public Indent() { }
+
+        public Indent(bool Ditem, bool Fitem, double Multiplier)
+        {
+            this.Ditem = Ditem;
+            this.Fitem = Fitem;
+            this.Multiplier = Multiplier;
+        }
     }
 
     [Obfuscation(Exclude = true)]
@@ -45,6 +64,14 @@ namespace DetailedTable
         public bool Fitem;
         [XmlAttribute]
         public bool Ditem;
+
+        public Fullpath() { }
+
+        public Fullpath(bool Fitem, bool Ditem)
+        {
+            this.Fitem = Fitem;
+            this.Ditem = Ditem;
+        }
     }
 
     [Obfuscation(Exclude = true)]
@@ -70,6 +97,33 @@ namespace DetailedTable
         public bool CreateAsLinks;
         [XmlAttribute]
         public bool UseTitleForName;
+        [XmlAttribute]
+        public bool HideEmptyFolders;
+        /// <summary>
+        /// One character per map link provider, a space where that provider is off.
+        /// </summary>
+        [XmlAttribute]
+        public string DisplayLatDecAsMapLinks;
+
+        public ListingSettings() { }
+
+        public ListingSettings(bool OnlyDirs, bool HideDirs, bool HideHeading, bool NoDirTotals, bool SkipUnlisted,
+            bool ShowHidden, bool NoDspacer, bool CreateAsLinks, bool UseTitleForName, bool HideEmptyFolders,
+            int SubDirDepth, string DisplayLatDecAsMapLinks)
+        {
+            this.OnlyDirs = OnlyDirs;
+            this.HideDirs = HideDirs;
+            this.HideHeading = HideHeading;
+            this.NoDirTotals = NoDirTotals;
+            this.SkipUnlisted = SkipUnlisted;
+            this.ShowHidden = ShowHidden;
+            this.NoDspacer = NoDspacer;
+            this.CreateAsLinks = CreateAsLinks;
+            this.UseTitleForName = UseTitleForName;
+            this.HideEmptyFolders = HideEmptyFolders;
+            this.SubDirDepth = SubDirDepth;
+            this.DisplayLatDecAsMapLinks = DisplayLatDecAsMapLinks;
+        }
     }
 
     [Obfuscation(Exclude = true)]
@@ -77,10 +131,19 @@ namespace DetailedTable
     {
         [XmlAttribute]
         public string Column;
-        [XmlAttribute]
-        public string Type;
+        [XmlAttribute("Type")]
+        public string SortType;
         [XmlAttribute]
         public bool Ascending;
+
+        public SortBy() { }
+
+        public SortBy(string Column, string SortType, bool Ascending)
+        {
+            this.Column = Column;
+            this.SortType = SortType;
+            this.Ascending = Ascending;
+        }
     }
 
     /// <summary>
@@ -90,7 +153,7 @@ namespace DetailedTable
     [Obfuscation(Exclude = true)]
     public class CfgDoc
     {
-        public List<column> columns;
+        public Collection<column> columns;
         public Indent Indent;
         public long MinFileSize;
         public long MinDirTotalFileSize;
@@ -101,8 +164,8 @@ namespace DetailedTable
         /// With [XmlElement] each entry is written as a repeated CSSFileName element with no
         /// wrapping list element.
         /// </summary>
-        [XmlElement]
-        public List<string> CSSFileName = null;
+        [XmlElement("CSSFileName")]
+        public Collection<string> CSSFileNames = null;
         public ListingSettings ListingSettings;
         public string TimeFmt;
         public string DateFmt;
