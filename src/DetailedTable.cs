@@ -131,8 +131,10 @@ namespace DetailedTable
     {
         [XmlAttribute]
         public string Column;
-        [XmlAttribute("Type")]
-        public string SortType;
+        [XmlAttribute]
+        public string Type;
+        [XmlIgnore]
+        public string SortType { get => Type; set => Type = value; }
         [XmlAttribute]
         public bool Ascending;
 
@@ -164,8 +166,17 @@ namespace DetailedTable
         /// With [XmlElement] each entry is written as a repeated CSSFileName element with no
         /// wrapping list element.
         /// </summary>
-        [XmlElement("CSSFileName")]
-        public Collection<string> CSSFileNames = null;
+        [XmlElement]
+        public List<string> CSSFileName = null;
+        /// <summary>
+        /// CSSFileName seen as a collection; adding to it adds to CSSFileName.
+        /// </summary>
+        [XmlIgnore]
+        public Collection<string> CSSFileNames
+        {
+            get => CSSFileName == null ? null : new Collection<string>(CSSFileName);
+            set => CSSFileName = value == null ? null : new List<string>(value);
+        }
         public ListingSettings ListingSettings;
         public string TimeFmt;
         public string DateFmt;

@@ -33,7 +33,7 @@ using Microsoft.Win32;
 namespace DetailedTable
 {
     // ReSharper disable once ClassNeverInstantiated.Global
-    internal sealed class DetailedTableForm : Form
+    internal sealed partial class DetailedTableForm : Form
     {
         #region Local types
 
@@ -53,7 +53,7 @@ namespace DetailedTable
         /// One column's attribute name, display name, group and XSLT sort data type. The sort combo
         /// holds these objects directly, so editing m_sDispName changes the shared instance.
         /// </summary>
-        private class ColumnDefinition
+        private partial class ColumnDefinition
         {
             /// <summary>
             /// Key that matches a column across the list box, the sort combo, the context menu and
