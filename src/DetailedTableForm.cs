@@ -1466,6 +1466,8 @@ namespace DetailedTable
             // In MultiSimple mode several styles can be selected, so the focused row, read through
             // ListBox's non-public FocusedIndex property, picks the one to edit.
             var propInfo = typeof(ListBox).GetProperty("FocusedIndex", BindingFlags.Instance | BindingFlags.NonPublic);
+            // Mono's ListBox names it FocusedItem.
+            propInfo = propInfo ?? typeof(ListBox).GetProperty("FocusedItem", BindingFlags.Instance | BindingFlags.NonPublic);
             var idx = (int)propInfo.GetValue(cbStyles, null);
             var item = idx >= 0 && idx < cbStyles.Items.Count ? (ListPathItem)cbStyles.Items[idx] : null;
             if (item == null)

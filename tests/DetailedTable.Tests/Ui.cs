@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Concurrent;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using ExpPrintViewer;
 using Timer = System.Windows.Forms.Timer;
 
 namespace DetailedTable.Tests
@@ -11,16 +14,28 @@ namespace DetailedTable.Tests
     /// <summary>Drives the plug-in's modal windows from a timer, the way a user would.</summary>
     internal static class Ui
     {
-        /// <summary>Runs the body on an STA thread, as WinForms and the clipboard need.</summary>
+        private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+        /// <summary>
+        /// Runs the body on one STA thread kept for every test, as WinForms and the clipboard need;
+        /// Mono posts awaited continuations to the first thread that made a window.
+        /// </summary>
         public static void Sta(Action body)
         {
+            if (Worker == null)
+            {
+                Worker = new Thread(() => { foreach (var a in Work.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+                Worker.SetApartmentState(ApartmentState.STA);
+                Worker.Start();
+            }
             Exception error = null;
-            var t = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            if (!t.Join(TimeSpan.FromSeconds(90))) throw new TimeoutException("the dialog did not close");
+            var done = new ManualResetEventSlim();
+            Work.Add(() => { try { body(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+            if (!done.Wait(TimeSpan.FromSeconds(40))) throw new TimeoutException("the dialog did not close; step " + Step);
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
+
+        private static Thread Worker;
 
         /// <summary>
         /// Runs the steps in turn from a timer, so they go on inside modal loops; a step is done
@@ -35,6 +50,7 @@ namespace DetailedTable.Tests
                 try
                 {
                     if (i < steps.Length && steps[i]()) i++;
+                    Step = i;
                     if (i == steps.Length) timer.Stop();
                 }
                 catch (Exception ex)
@@ -49,13 +65,57 @@ namespace DetailedTable.Tests
         }
 
         public static Exception Failure;
+        public static int Step;
 
         /// <summary>The newest open window whose type name is given, or null.</summary>
         public static Form Open(string typeName) =>
             Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == typeName && f.Visible);
 
-        public static T Get<T>(object o, string field) =>
-            (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        /// <summary>
+        /// Opens the plug-in on the sample listing as the viewer does, runs the steps while its
+        /// dialog is up, then closes it with its Close button.
+        /// </summary>
+        public static void Dialog(params Func<bool>[] steps)
+        {
+            Sta(() =>
+            {
+                Script(steps.Concat(new[] { Click("DetailedTableForm", "btnClose") }).ToArray());
+                new DetailedTablePI().ProcessExpPrintListing(new EpvXmlDox("sample-listing.xml"), new Point(10, 10));
+            });
+            if (Failure != null) ExceptionDispatchInfo.Capture(Failure).Throw();
+        }
+
+        /// <summary>Acts on the plug-in's dialog once it is open.</summary>
+        public static Func<bool> Do(Action<Form> act) => () =>
+        {
+            var f = Open("DetailedTableForm");
+            if (f == null) return false;
+            f.BeginInvoke(act, f);   // a modal window it opens must not hold up the timer
+            return true;
+        };
+
+        /// <summary>Waits until the condition holds.</summary>
+        public static Func<bool> Until(Func<bool> condition) => condition;
+
+        /// <summary>Types the path into the open file dialog and accepts it.</summary>
+        public static Func<bool> ChooseFile(string path) => () =>
+        {
+            var f = Open("DialogForm");
+            if (f == null) return false;
+            Get<ComboBox>(Get<object>(f, "owner"), "fileNameComboBox").Text = path;
+            f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            return true;
+        };
+
+        public static T Get<T>(object o, string field)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var fi = t.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (fi != null) return (T)fi.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, field);
+        }
 
         public static object Call(object o, string method, params object[] args) =>
             o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
@@ -65,7 +125,7 @@ namespace DetailedTable.Tests
         {
             var f = Open(typeName);
             if (f == null) return false;
-            Get<Button>(f, field).PerformClick();
+            f.BeginInvoke((Action)Get<Button>(f, field).PerformClick);
             return true;
         };
 
