@@ -31,7 +31,12 @@ namespace DetailedTable.Tests
             Exception error = null;
             var done = new ManualResetEventSlim();
             Work.Add(() => { try { body(); } catch (Exception e) { error = e; } finally { done.Set(); } });
-            if (!done.Wait(TimeSpan.FromSeconds(40))) throw new TimeoutException("the dialog did not close; step " + Step);
+            if (!done.Wait(TimeSpan.FromSeconds(40)))
+            {
+                Fail(new TimeoutException("the dialog did not close; step " + Step));
+                done.Wait(TimeSpan.FromSeconds(5));
+                throw Failure;
+            }
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
@@ -56,8 +61,7 @@ namespace DetailedTable.Tests
                 catch (Exception ex)
                 {
                     timer.Stop();
-                    Failure = ex;
-                    foreach (var f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Close();
+                    Fail(ex);
                 }
             };
             Failure = null;
@@ -65,6 +69,13 @@ namespace DetailedTable.Tests
         }
 
         public static Exception Failure;
+
+        /// <summary>Keeps the first failure and closes every window, so the test ends.</summary>
+        private static void Fail(Exception ex)
+        {
+            Failure = Failure ?? ex;
+            foreach (var f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.BeginInvoke((Action)f.Close);
+        }
         public static int Step;
 
         /// <summary>The newest open window whose type name is given, or null.</summary>
@@ -90,7 +101,8 @@ namespace DetailedTable.Tests
         {
             var f = Open("DetailedTableForm");
             if (f == null) return false;
-            f.BeginInvoke(act, f);   // a modal window it opens must not hold up the timer
+            // Posted, so a modal window it opens does not hold up the timer.
+            f.BeginInvoke((Action)(() => { try { act(f); } catch (Exception ex) { Fail(ex); } }));
             return true;
         };
 
