@@ -12,6 +12,20 @@ namespace DetailedTable.Tests
         private static readonly string SettingsDir =
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "ExpPrint");
 
+        /// <summary>The Add Columns sub-menu item for the latitude column, which the default settings leave out.</summary>
+        private static ToolStripMenuItem LatitudeMenuItem(Form f) =>
+            Ui.Get<ContextMenuStrip>(f, "AddColumns").Items.OfType<ToolStripMenuItem>()
+                .SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
+                .First(m => m.Name == "System.GPS.LatitudeDecimal");
+
+        /// <summary>Puts the focus rectangle on the named style, or on none, through Mono's FocusedItem.</summary>
+        private static void FocusStyle(Form f, string style)
+        {
+            var styles = Ui.Get<ListBox>(f, "cbStyles");
+            typeof(ListBox).GetProperty("FocusedItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(styles, style != null ? styles.FindStringExact(style) : -1);
+        }
+
         [Fact]
         public void ColumnsAreMovedRenamedAddedAndRemoved()
         {
@@ -40,9 +54,7 @@ namespace DetailedTable.Tests
                     var sort = Ui.Get<ComboBox>(f, "SortCombo");
                     sortText = sort.Items.Cast<object>().Select(sort.GetItemText).FirstOrDefault(t => t == "Bytes");
                     var list = Ui.Get<CheckedListBox>(f, "columnsListBox");
-                    var menu = Ui.Get<ContextMenuStrip>(f, "AddColumns");
-                    var item = menu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
-                        .First(m => m.Name == "System.GPS.LatitudeDecimal");
+                    var item = LatitudeMenuItem(f);
                     var count = list.Items.Count;
                     item.PerformClick();
                     added = list.Items.Count - count;
@@ -132,17 +144,13 @@ namespace DetailedTable.Tests
             Ui.Dialog(
                 Ui.Do(f =>
                 {
-                    var styles = Ui.Get<ListBox>(f, "cbStyles");
-                    typeof(ListBox).GetProperty("FocusedItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(styles, -1);
+                    FocusStyle(f, null);
                     Ui.Get<Button>(f, "btnEditStyleSheet").PerformClick();
                 }),
                 Ui.Answer(DialogResult.OK, t => refused = t),
                 Ui.Do(f =>
                 {
-                    var styles = Ui.Get<ListBox>(f, "cbStyles");
-                    typeof(ListBox).GetProperty("FocusedItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .SetValue(styles, styles.FindStringExact("Blue"));
+                    FocusStyle(f, "Blue");
                     Ui.Get<Button>(f, "btnEditStyleSheet").PerformClick();
                 }),
                 Ui.Answer(DialogResult.Yes),
@@ -163,9 +171,7 @@ namespace DetailedTable.Tests
                 Ui.Answer(DialogResult.OK, t => refused = t),
                 Ui.Do(f =>
                 {
-                    var menu = Ui.Get<ContextMenuStrip>(f, "AddColumns");
-                    menu.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
-                        .First(m => m.Name == "System.GPS.LatitudeDecimal").PerformClick();
+                    LatitudeMenuItem(f).PerformClick();
                     Ui.Call(f, "cbMapLinks_Click", f, EventArgs.Empty);
                     var list = Ui.Get<CheckedListBox>(f, "columnsListBox");
                     renamed = list.CheckedItems.Cast<object>().Select(list.GetItemText).FirstOrDefault(t => t.Contains("Map Links")) ?? "";

@@ -101,10 +101,13 @@ namespace DetailedTable.Tests
         {
             var f = Open("DetailedTableForm");
             if (f == null) return false;
-            // Posted, so a modal window it opens does not hold up the timer.
-            f.BeginInvoke((Action)(() => { try { act(f); } catch (Exception ex) { Fail(ex); } }));
+            Post(f, () => act(f));
             return true;
         };
+
+        /// <summary>Posts the action to the window, so a modal window it opens does not hold up the timer.</summary>
+        private static void Post(Form f, Action act) =>
+            f.BeginInvoke((Action)(() => { try { act(); } catch (Exception ex) { Fail(ex); } }));
 
         /// <summary>Waits until the condition holds.</summary>
         public static Func<bool> Until(Func<bool> condition) => condition;
@@ -137,7 +140,7 @@ namespace DetailedTable.Tests
         {
             var f = Open(typeName);
             if (f == null) return false;
-            f.BeginInvoke((Action)Get<Button>(f, field).PerformClick);
+            Post(f, Get<Button>(f, field).PerformClick);
             return true;
         };
 
