@@ -197,6 +197,7 @@ namespace DetailedTable
             f.Location = SuggestedDisplayLocation;
             // Modal: the call returns only after the dialog closes.
             f.ShowDialog();
+            f.Dispose();
         }
     }
 

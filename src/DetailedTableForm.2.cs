@@ -212,6 +212,10 @@ namespace DetailedTable
                     {
                         MessageBox.Show(ex.ToString(), Text);
                     }
+                    catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                    {
+                        MessageBox.Show(ex.Message, Text);
+                    }
                 }
                 // Update the settings drop-down list
                 PopulateSettingsList(fn);
@@ -390,6 +394,9 @@ namespace DetailedTable
                         strSavedFileName = null;
                 }
 
+                // The indent defaults to 1.0 until loaded settings set their multiplier.
+                IndentScaling.Text = 1.0.ToString("F", CultureInfo.CurrentCulture);
+
                 // Loading the list may select the saved default, which in turn fills the form.
                 // Zero files means there is nothing to load.
                 if (PopulateSettingsList(strSavedFileName) == 0)
@@ -400,10 +407,6 @@ namespace DetailedTable
                 NativeMethods.SendMessage(new HandleRef(TimeFormatCombo, TimeFormatCombo.Handle), CB_SETCUEBANNER, IntPtr.Zero, "Default regional format");
                 NativeMethods.SendMessage(new HandleRef(DateFormatCombo, DateFormatCombo.Handle), CB_SETCUEBANNER, IntPtr.Zero, "Default regional format");
                 NativeMethods.SendMessage(new HandleRef(cbSizeFormat, cbSizeFormat.Handle), CB_SETCUEBANNER, IntPtr.Zero, "Default regional format");
-
-                // The indent defaults to 1.0 after any loaded settings have been applied. It
-                // overwrites the multiplier a default settings file set.
-                IndentScaling.Text = 1.0.ToString("F", CultureInfo.CurrentCulture);
             }
         }
 

@@ -789,7 +789,7 @@ namespace DetailedTable
                 }
             } while (!bInEPSettingsDir);
             // XmlSerializer reports its failures as InvalidOperationException, which is shown in
-            // full. Other I/O errors are not caught here.
+            // full. A file that can't be written shows only its message.
             if (!string.IsNullOrEmpty(xmlcfgfname))
             {
                 try
@@ -803,6 +803,10 @@ namespace DetailedTable
                 catch (InvalidOperationException err)
                 {
                     _=MessageBox.Show(err.ToString(), Text);
+                }
+                catch (Exception err) when (err is IOException || err is UnauthorizedAccessException)
+                {
+                    _=MessageBox.Show(err.Message, Text);
                 }
             }
             // After a cancel the name is empty, so PopulateSettingsList falls back to the combo's
@@ -1250,6 +1254,10 @@ namespace DetailedTable
                     DetailedTable.Properties.Resources.ListWillShowAnySavedSettings);
             }
 
+            // "F" gives two decimals in the current culture, for example "1.00", and the
+            // TextChanged handler rebuilds the indent preview.
+            IndentScaling.Text = (1).ToString("F", CultureInfo.CurrentCulture);
+
             string strSavedFileName;
             // With no key, or no value under it, no file is preselected.
             using (var rk = Registry.CurrentUser.OpenSubKey(strRegistryKey))
@@ -1281,10 +1289,6 @@ namespace DetailedTable
                 _=NativeMethods.SendMessage(new HandleRef(cbSizeFormat, cbSizeFormat.Handle), CB_SETCUEBANNER, IntPtr.Zero,
                      "Default regional format");
             }
-
-            // "F" gives two decimals in the current culture, for example "1.00", and the
-            // TextChanged handler rebuilds the indent preview.
-            IndentScaling.Text = (1).ToString("F", CultureInfo.CurrentCulture);
         }
 
         /// <summary>

@@ -107,8 +107,8 @@ namespace DetailedTable.Tests
             var name = "dt-default-" + Guid.NewGuid().ToString("N");
             var path = Path.Combine(SettingsDir, name + ".dt_setting2");
             Directory.CreateDirectory(SettingsDir);
-            File.Copy("default.dt_setting2", path, true);
-            string selected = null;
+            File.WriteAllText(path, File.ReadAllText("default.dt_setting2").Replace("Multiplier=\"1\"", "Multiplier=\"2.5\""));
+            string selected = null, indent = null;
             Func<object> stored = () => Registry.CurrentUser.OpenSubKey(@"Software\BelteNo\ExpPrint")?.GetValue("DetailedTemplateDefaultSettings");
             object afterSet = null;
             Ui.Dialog(
@@ -124,12 +124,14 @@ namespace DetailedTable.Tests
                 Ui.Do(f =>
                 {
                     selected = Ui.Get<ComboBox>(f, "cbSettings").Text;
+                    indent = Ui.Get<TextBox>(f, "IndentScaling").Text;
                     Ui.Get<Button>(f, "btnClearDefaultSettings").PerformClick();
                 }),
                 Ui.Until(() => selected != null));
             File.Delete(path);
             Assert.Equal(path, afterSet);
             Assert.Equal(name, selected);
+            Assert.Equal(2.5.ToString("F"), indent);
             Assert.Null(stored());
         }
 
