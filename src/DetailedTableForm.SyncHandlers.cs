@@ -1,3 +1,6 @@
+// The form's synchronous handlers: column and style buttons, settings save and load, an output
+// that waits for the transform, and load-time setup. The designer code wires the main file's
+// handlers for these controls, so these are not wired.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
