@@ -248,7 +248,7 @@ namespace DetailedTable
                 CfgDoc xmlcfg = new CfgDoc();
                 if (GetCommonValues(xmlcfg))
                 {
-                    using (StWaitCursor dummyVar1 = new StWaitCursor()) // change the mouse cursor during our parameter settings
+                    using (StWaitCursor waitCursor = new StWaitCursor()) // change the mouse cursor during our parameter settings
                     {
                         Collection<XSLTParam> xParams = new Collection<XSLTParam>();
 

@@ -389,18 +389,18 @@ namespace DetailedTable
 
             // initialise context menu for Add Columns button
 
-            var Values = Enum.GetValues(typeof(AttributeClassification));
+            var classifications = Enum.GetValues(typeof(AttributeClassification));
             // each AttributeClassification becomes a sub-menu item
-            var topLevel = new ToolStripMenuItem[Values.Length];
+            var topLevel = new ToolStripMenuItem[classifications.Length];
             // Walks the enum values in declaration order, so topLevel[k] belongs to the member
             // whose value is k.
             var i = 0;
             // Adds one top-level item per group; the cast holds because Add(string) on a ToolStrip
             // collection creates a ToolStripMenuItem.
-            foreach (var name in Values)
+            foreach (var classification in classifications)
             {
                 // ReSharper disable once ExceptionNotDocumented
-                topLevel[i++]=(ToolStripMenuItem)AddColumns.Items.Add(name.ToString());
+                topLevel[i++]=(ToolStripMenuItem)AddColumns.Items.Add(classification.ToString());
             }
 
             // each master column entry gets added to a sub-menu
@@ -410,18 +410,18 @@ namespace DetailedTable
                 // row in m_MasterColumns.
                 var def = m_MasterColumns[j];
                 if (def.m_sAttrName == null) continue;
-                var lvi = new ColumnListItem(def.m_sAttrName, def.m_AttrType, def.m_sDispName);
+                var cli = new ColumnListItem(def.m_sAttrName, def.m_AttrType, def.m_sDispName);
                 // ReSharper disable once ExceptionNotDocumented
-                var i2 = (ToolStripMenuItem)topLevel[(int)def.m_AttrType].DropDown.Items
-                    .Add(lvi.SpecialDisplay, null, AddColumns_ItemClicked);
+                var menuItem = (ToolStripMenuItem)topLevel[(int)def.m_AttrType].DropDown.Items
+                    .Add(cli.SpecialDisplay, null, AddColumns_ItemClicked);
                 // CheckOnClick lets the item toggle visually, but AddColumns_Opened resets every
                 // mark from the list box each time the menu opens.
-                i2.CheckOnClick = true;
-                i2.Size = new Size(202, 22);
+                menuItem.CheckOnClick = true;
+                menuItem.Size = new Size(202, 22);
                 // The handlers unbox this as an int, so the Tag of every sub-menu item must stay a
                 // master table index.
-                i2.Tag = j;
-                i2.Name = def.m_sAttrName;
+                menuItem.Tag = j;
+                menuItem.Name = def.m_sAttrName;
             }
 
 
@@ -563,7 +563,7 @@ namespace DetailedTable
         /// moveUp=true moves the selected column one place left (up in the list); for example,
         /// index 2 swaps with index 1. A move past either end is ignored silently.
         /// </summary>
-        private void ColumnUpDown_Click(object e, bool moveUp)
+        private void ColumnUpDown_Click(object sender, bool moveUp)
         {
             var index = columnsListBox.SelectedIndex;
             if (index != -1)
@@ -595,20 +595,20 @@ namespace DetailedTable
         /// </summary>
         private void EditColumnDisplayName_Click(object sender, EventArgs e)
         {
-            var lvi = (ColumnListItem)columnsListBox.SelectedItem;
-            if (lvi == null)
+            var cli = (ColumnListItem)columnsListBox.SelectedItem;
+            if (cli == null)
             {
                 _=MessageBox.Show(DetailedTable.Properties.Resources.SelectAColumnInTheList, Text);
                 return;
             }
             using (var renameColumnForm = new EditColumnName())
             {
-                renameColumnForm.txtAttrName.Text = lvi.AttrName;
-                renameColumnForm.txtDisplayName.Text = lvi.DispName;
+                renameColumnForm.txtAttrName.Text = cli.AttrName;
+                renameColumnForm.txtDisplayName.Text = cli.DispName;
                 if (renameColumnForm.ShowDialog() != DialogResult.OK) return;
-                lvi.DispName = renameColumnForm.txtDisplayName.Text;
+                cli.DispName = renameColumnForm.txtDisplayName.Text;
                 // make hilit refresh to new name...
-                columnsListBox.SelectedItem = lvi;
+                columnsListBox.SelectedItem = cli;
                 columnsListBox.Invalidate();
                 // ComboBox caches each item's text when it is added, so changing m_sDispName alone
                 // would not change what the combo shows.
@@ -847,18 +847,18 @@ namespace DetailedTable
                         classification = mst.m_AttrType;
                         break;
                     }
-                    var lvi = new ColumnListItem(col.attrname, classification, col.caption);
-                    var index = columnsListBox.Items.Add(lvi);
+                    var cli = new ColumnListItem(col.attrname, classification, col.caption);
+                    var index = columnsListBox.Items.Add(cli);
                     columnsListBox.SetItemChecked(index, col.enabled);
                     // Only columns with a caption update the sort combo. The update uses the same
                     // remove and re-insert step as the rename handler so the new text is
                     // displayed.
-                    if (string.IsNullOrEmpty(lvi.DispName)) continue;
+                    if (string.IsNullOrEmpty(cli.DispName)) continue;
                     for (var j = 0; j < SortCombo.Items.Count; j++)
                     {
                         var item = (ColumnDefinition)SortCombo.Items[j];
-                        if (item.m_sAttrName != lvi.AttrName) continue;
-                        item.m_sDispName = lvi.DispName;
+                        if (item.m_sAttrName != cli.AttrName) continue;
+                        item.m_sDispName = cli.DispName;
                         SortCombo.Items.RemoveAt(j);
                         SortCombo.Items.Insert(j, item);   // put it back in, so the display changes...
                         break;
@@ -1302,8 +1302,8 @@ namespace DetailedTable
             foreach (var mstrColDef in m_MasterColumns)
             {
                 if (mstrColDef.m_sAttrName == null) continue;
-                var lvi = new ColumnListItem(mstrColDef.m_sAttrName, mstrColDef.m_AttrType, mstrColDef.m_sDispName);
-                var index = columnsListBox.Items.Add(lvi);
+                var cli = new ColumnListItem(mstrColDef.m_sAttrName, mstrColDef.m_AttrType, mstrColDef.m_sDispName);
+                var index = columnsListBox.Items.Add(cli);
                 columnsListBox.SetItemChecked(index, mstrColDef.bDefaultCheckedState);
             }
         }
@@ -1422,10 +1422,10 @@ namespace DetailedTable
             }
 
             // add it
-            var lvi = new ColumnListItem(attr, classification, sNewCol);
+            var cli = new ColumnListItem(attr, classification, sNewCol);
             // SelectedIndex is -1 when nothing is selected, so the insert then goes to position 0.
             j = columnsListBox.SelectedIndex; // add after current item
-            columnsListBox.Items.Insert(j + 1, lvi);
+            columnsListBox.Items.Insert(j + 1, cli);
             columnsListBox.SetItemChecked(j + 1, true);
         }
 
@@ -1857,7 +1857,7 @@ namespace DetailedTable
         /// sure the column is checked and renames it; all boxes clear restore its usual name. A box
         /// checked without that column present only produces a message.
         /// </summary>
-        private void cbMapLinks_Click(object sender, EventArgs e)
+        private void chkMapLinks_Click(object sender, EventArgs e)
         {
             // All four map checkboxes share this handler, so the combined state is read on every
             // click.
@@ -2814,7 +2814,7 @@ namespace DetailedTable
             this.chkMap4.TabIndex = 3;
             this.chkMap4.Text = "OpenStreetMap";
             this.chkMap4.UseVisualStyleBackColor = true;
-            this.chkMap4.Click += new System.EventHandler(this.cbMapLinks_Click);
+            this.chkMap4.Click += new System.EventHandler(this.chkMapLinks_Click);
             // 
             // chkMap3
             // 
@@ -2824,7 +2824,7 @@ namespace DetailedTable
             this.chkMap3.TabIndex = 2;
             this.chkMap3.Text = "Here";
             this.chkMap3.UseVisualStyleBackColor = true;
-            this.chkMap3.Click += new System.EventHandler(this.cbMapLinks_Click);
+            this.chkMap3.Click += new System.EventHandler(this.chkMapLinks_Click);
             // 
             // chkMap2
             // 
@@ -2834,7 +2834,7 @@ namespace DetailedTable
             this.chkMap2.TabIndex = 1;
             this.chkMap2.Text = "Bing";
             this.chkMap2.UseVisualStyleBackColor = true;
-            this.chkMap2.Click += new System.EventHandler(this.cbMapLinks_Click);
+            this.chkMap2.Click += new System.EventHandler(this.chkMapLinks_Click);
             // 
             // chkMap1
             // 
@@ -2844,7 +2844,7 @@ namespace DetailedTable
             this.chkMap1.TabIndex = 0;
             this.chkMap1.Text = "Google";
             this.chkMap1.UseVisualStyleBackColor = true;
-            this.chkMap1.Click += new System.EventHandler(this.cbMapLinks_Click);
+            this.chkMap1.Click += new System.EventHandler(this.chkMapLinks_Click);
             // 
             // chkSkipEmptyFolders
             // 

@@ -168,13 +168,13 @@ namespace DetailedTable.Tests
                 Ui.Do(f =>
                 {
                     Ui.Get<CheckBox>(f, "chkMap1").Checked = true;
-                    Ui.Call(f, "cbMapLinks_Click", f, EventArgs.Empty);
+                    Ui.Call(f, "chkMapLinks_Click", f, EventArgs.Empty);
                 }),
                 Ui.Answer(DialogResult.OK, t => refused = t),
                 Ui.Do(f =>
                 {
                     LatitudeMenuItem(f).PerformClick();
-                    Ui.Call(f, "cbMapLinks_Click", f, EventArgs.Empty);
+                    Ui.Call(f, "chkMapLinks_Click", f, EventArgs.Empty);
                     var list = Ui.Get<CheckedListBox>(f, "columnsListBox");
                     renamed = list.CheckedItems.Cast<object>().Select(list.GetItemText).FirstOrDefault(t => t.Contains("Map Links")) ?? "";
                 }),
