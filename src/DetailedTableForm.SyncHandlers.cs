@@ -354,7 +354,7 @@ namespace DetailedTable
 			btnEditStyleSheet.FlatStyle = FlatStyle.System;
 			// Shows the elevation shield on the edit button, because the editor is started with
 			// the "runas" verb.
-			NativeMethods.SendMessage(new HandleRef(this, btnEditStyleSheet.Handle), 0x160C /* BCM_SETSHIELD */, IntPtr.Zero, (IntPtr)1);
+			NativeMethods.SendMessage(new HandleRef(this, btnEditStyleSheet.Handle), NativeConstants.BCM_SETSHIELD, IntPtr.Zero, (IntPtr)1);
             // Populate CSS in a combo box
             string[] sFiles = Directory.GetFiles(sDefaultCSS_Directory, "*.css");
             foreach (string s in sFiles)

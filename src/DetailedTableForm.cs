@@ -675,8 +675,7 @@ namespace DetailedTable
             c.MinDirTotalFileSize = (long)MinDirSizeParam.FileSize;
             c.HighMarkSize = (long)HighFilesParam.FileSize;
             c.HighDirMarkSize = (long)HighDirsParam.FileSize;
-            var bShowFullDirNames = chkFullNameDir.Checked;
-            c.FullPath = new Fullpath(chkFullNameFiles.Checked, bShowFullDirNames);
+            c.FullPath = new Fullpath(chkFullNameFiles.Checked, chkFullNameDir.Checked);
             // One character per map checkbox, with a space when unchecked. For example, with only
             // the first and third boxes checked this gives "G H ". The loader treats any non-space
             // as checked.
@@ -823,12 +822,11 @@ namespace DetailedTable
         {
             try
             {
-                var inFile = xmlcfgfname;
                 // With no resolver, the reader fetches no external DTDs or entities while parsing
                 // the settings file.
                 var xmlReaderSettings = new XmlReaderSettings {XmlResolver = null};
                 CfgDoc cfg;
-                using (var sr = XmlReader.Create(inFile, xmlReaderSettings))
+                using (var sr = XmlReader.Create(xmlcfgfname, xmlReaderSettings))
                 {
                     var ser = new XmlSerializer(typeof(CfgDoc));
                     cfg = (CfgDoc)ser.Deserialize(sr);
@@ -1039,15 +1037,6 @@ namespace DetailedTable
         }
 
         /// <summary>
-        /// Returns the static type the compiler inferred for T, here Collection&lt;column&gt;, and
-        /// never looks at the argument's runtime type.
-        /// </summary>
-        private static Type GetCompileTimeType<T>(T p1)
-        {
-            return typeof(T);
-        }
-
-        /// <summary>
         /// Validates the settings, turns them into named XSLT parameters, and awaits the host's
         /// asynchronous transform while the output buttons are disabled and a marquee bar runs. I/O
         /// errors show only their message; any other error shows in full.
@@ -1102,7 +1091,7 @@ namespace DetailedTable
                         // The root attribute renames the serialized collection's root element to
                         // "columns"; the stylesheet reads the columns through gCfgAttOrderP.
                         var xs = new XmlSerializer(
-                            GetCompileTimeType(c.columns),
+                            typeof(Collection<column>),
                             xmlroot
                             );
                         xs.Serialize(att_writer, c.columns);
@@ -1437,7 +1426,7 @@ namespace DetailedTable
         {
             foreach (var obj in AddColumns.Items)
             {
-                var topLevel = (obj as ToolStripItem) as ToolStripMenuItem;
+                var topLevel = obj as ToolStripMenuItem;
                 if (topLevel == null) continue;
                 // set check state appropriately for each item
                 foreach (ToolStripMenuItem mi in topLevel.DropDown.Items)
@@ -1880,8 +1869,7 @@ namespace DetailedTable
                 }
                 iLatDecIndex++;
             }
-            // Equivalent to "a box is checked and the column was not found".
-            if (!(bFound || !bMapLinks))
+            if (bMapLinks && !bFound)
                 _=MessageBox.Show(DetailedTable.Properties.Resources.NoGPSLatitudeColumn, Text);
         }
 
